@@ -70,6 +70,14 @@ namespace ReseauTCP
 
 
         /// <summary>
+        /// Taille de la file d'envoi donnee a VisulogTCP.GetInstance par les pages.
+        /// </summary>
+        public static class ePortType
+        {
+            public const int PORT_MAIN = 3;
+        }
+
+        /// <summary>
         /// Command codes sent in header byte 0. The values are implicit and follow declaration
         /// order (AUTHENT = 0x00 through OUT_OF_RANGE = 0x18), so reordering or inserting entries
         /// changes the wire value. EXIT_NETWORK_THREAD is pinned to 0xFF.

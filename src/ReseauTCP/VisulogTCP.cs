@@ -7,6 +7,12 @@ using System.Windows.Forms;
 
 namespace ReseauTCP
 {
+    // Taille de la file d'envoi donnee a GetInstance par la page des valeurs courantes
+    public static class TypeConnectionTCP
+    {
+        public const int REQUEST = 3;
+    }
+
     public class VisulogTCP
     {
         // Interface pour évenement de déconnexion/réceptions

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
-using DORTALIX.Resources;
 using System.Diagnostics;
 using ReseauTCP;
 
@@ -1337,7 +1336,7 @@ namespace VisulogWeb
 
         protected override void WndProc( ref System.Windows.Forms.Message msg )
         {
-            if( msg.Msg == (int)Messages.WM_SYSCOMMAND )
+            if( msg.Msg == (int)WindowMessages.wmSysCommand )
             { 
                 // Compared as a whole value, so the About ID must not collide with any other ID
                 // added to this menu.
