@@ -617,7 +617,7 @@ namespace VisulogWeb
                         ev.HasMorePages = true;
                     } break;
                 // Fichier resultats type Liste
-                case 1:
+                default:
                     {
                         bool bHasMorePages = PrintListe(ev, pageInfo);
                         ev.HasMorePages = bHasMorePages;

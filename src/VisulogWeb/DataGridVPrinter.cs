@@ -52,17 +52,21 @@ namespace VisulogWeb
 		public bool DrawDataGridView(Graphics g)
 		{
 			int[] etat = s_dicEtat[m_printDoc] ;
+			// Taille de la page d'apres le papier (PageSettings.Bounds ne la donne pas sous Mono)
 			PageSettings ps = m_printDoc.DefaultPageSettings ;
+			float fPageWidth = ps.Landscape ? ps.PaperSize.Height : ps.PaperSize.Width ;
+			float fPageHeight = ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height ;
 			float fLeft = ps.Margins.Left ;
-			float fWidth = ps.Bounds.Width - ps.Margins.Left - ps.Margins.Right ;
-			float fBottom = ps.Bounds.Height - ps.Margins.Bottom ;
+			float fWidth = fPageWidth - ps.Margins.Left - ps.Margins.Right ;
+			float fBottom = fPageHeight - ps.Margins.Bottom ;
 			float y = YPosition ;
 
 			// Colonnes visibles dans l'ordre affiche, largeur mesuree sur toutes les lignes
 			List<DataGridViewColumn> lCols = new List<DataGridViewColumn>() ;
-			for (DataGridViewColumn col = m_dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible) ; col != null ;
-				 col = m_dgv.Columns.GetNextColumn(col, DataGridViewElementStates.Visible, DataGridViewElementStates.None))
-				lCols.Add(col) ;
+			foreach (DataGridViewColumn col in m_dgv.Columns)
+				if (col.Visible)
+					lCols.Add(col) ;
+			lCols.Sort(delegate(DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex) ; }) ;
 			float[] aWidth = new float[lCols.Count] ;
 			float fTotal = 0 ;
 			float fHdrHeight = 0 ;
@@ -84,7 +88,7 @@ namespace VisulogWeb
 				fTotal = fWidth ;
 			}
 			if (m_bCenterOnPage)
-				fLeft = (ps.Bounds.Width - fTotal) / 2 ;
+				fLeft = (fPageWidth - fTotal) / 2 ;
 
 			if (m_bWithTitle && etat[1] == 0)
 			{
@@ -105,6 +109,7 @@ namespace VisulogWeb
 				RectangleF rc = new RectangleF(x, y, aWidth[c], fHdrHeight) ;
 				g.FillRectangle(Brushes.LightGray, rc) ;
 				g.DrawRectangle(Pens.Black, rc.X, rc.Y, rc.Width, rc.Height) ;
+				rc.Inflate(-ColumnsMargin / 2, 0) ;
 				g.DrawString(lCols[c].HeaderText, HeaderFont(), Brushes.Black, rc, Format(lCols[c].HeaderCell.InheritedStyle)) ;
 				x += aWidth[c] ;
 			}
@@ -126,6 +131,8 @@ namespace VisulogWeb
 				{
 					DataGridViewCell cell = row.Cells[lCols[c].Index] ;
 					RectangleF rc = new RectangleF(x, y, aWidth[c], h) ;
+					g.DrawRectangle(Pens.Black, rc.X, rc.Y, rc.Width, rc.Height) ;
+					rc.Inflate(-ColumnsMargin / 2, 0) ;
 					Image img = cell.FormattedValue as Image ;
 					if (img != null)
 					{
@@ -137,7 +144,6 @@ namespace VisulogWeb
 					{
 						g.DrawString(cell.FormattedValue.ToString(), cell.InheritedStyle.Font, Brushes.Black, rc, Format(cell.InheritedStyle)) ;
 					}
-					g.DrawRectangle(Pens.Black, rc.X, rc.Y, rc.Width, rc.Height) ;
 					x += aWidth[c] ;
 				}
 				y += h ;

@@ -129,7 +129,7 @@ namespace VisulogWeb
 		{
 			if (String.IsNullOrEmpty(sTxt))
 				return "" ;
-			string sUser = Program.sUserName ?? "" ;
+			string sUser = Program.sUserName ;
 			string sDate = DateTime.Now.ToShortDateString() ;
 			string sHeure = DateTime.Now.ToLongTimeString() ;
 			string[,] aTok = {
