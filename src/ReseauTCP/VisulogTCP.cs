@@ -239,7 +239,8 @@ namespace ReseauTCP
 
                     try
                     {
-                        m_nwStream.Read(byReceiveBuffer, 0, 8);
+                        if (m_nwStream.Read(byReceiveBuffer, 0, 8) <= 0)
+                            throw new System.IO.IOException("Connexion fermée par le serveur");
 
                         // Décodage réponse
                         byCommande = byReceiveBuffer[0];
