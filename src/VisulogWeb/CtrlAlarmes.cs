@@ -340,9 +340,9 @@ namespace VisulogWeb
                     for (wMsgRcvIndex = 0; wMsgRcvIndex < m_dgvListeAlarmes.Rows.Count; wMsgRcvIndex++)
                     {
                         HistoAlarmeSensor[wMsgRcvIndex].bPresent = false;
-                        // The channel id lives in the hidden row header, stored as an int when the
+                        // The channel id lives in the hidden row header, stored as its text when the
                         // row is added.
-                        HistoAlarmeSensor[wMsgRcvIndex].iIdVoie = (int)m_dgvListeAlarmes.Rows[wMsgRcvIndex].HeaderCell.Value;
+                        HistoAlarmeSensor[wMsgRcvIndex].iIdVoie = Convert.ToInt32(m_dgvListeAlarmes.Rows[wMsgRcvIndex].HeaderCell.Value);
                         // Column 2 is eCol.ETAT.
                         HistoAlarmeSensor[wMsgRcvIndex].dgvImageEtat = (DataGridViewImageCell)m_dgvListeAlarmes[2, wMsgRcvIndex];
                     }
@@ -393,7 +393,7 @@ namespace VisulogWeb
                                 {
                                     // Every row with this channel and image gets the new date, not
                                     // only the first one.
-                                    if (((int)m_dgvListeAlarmes.Rows[indice].HeaderCell.Value == nidVoie) && (m_dgvListeAlarmes[2, indice].Value == m_aImgList[byIndexEtat]))
+                                    if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[indice].HeaderCell.Value) == nidVoie) && (m_dgvListeAlarmes[2, indice].Value == m_aImgList[byIndexEtat]))
                                     {
                                         m_dgvListeAlarmes[(int)eCol.DATE, indice].Value = strDate;
                                     }
@@ -418,7 +418,7 @@ namespace VisulogWeb
                     if (bPremierAppel == true || HistoAlarmeSensor[jndex].bPresent == false  || bJ_O_Tab == true)
                     {
                         m_dgvListeAlarmes.Rows.Add();
-                        m_dgvListeAlarmes.Rows[m_dgvListeAlarmes.Rows.Count - 1].HeaderCell.Value = nidVoie;
+                        m_dgvListeAlarmes.Rows[m_dgvListeAlarmes.Rows.Count - 1].HeaderCell.Value = nidVoie.ToString();
                         m_dgvListeAlarmes[(int)eCol.NOM, m_dgvListeAlarmes.Rows.Count - 1].Value = strNomVoie;
                         m_dgvListeAlarmes[(int)eCol.DATE, m_dgvListeAlarmes.Rows.Count - 1].Value = strDate;
                         DataGridViewImageCell dgvCurrentAlrmLevel = new DataGridViewImageCell();
@@ -438,7 +438,7 @@ namespace VisulogWeb
                         {
                             for (int jIndice = 0; jIndice < m_dgvListeAlarmes.Rows.Count; jIndice++)
                             {
-                                if (((int)m_dgvListeAlarmes.Rows[jIndice].HeaderCell.Value == HistoAlarmeSensor[iIndice].iIdVoie) && (HistoAlarmeSensor[iIndice].dgvImageEtat == (DataGridViewImageCell)m_dgvListeAlarmes[2, jIndice]))
+                                if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[jIndice].HeaderCell.Value) == HistoAlarmeSensor[iIndice].iIdVoie) && (HistoAlarmeSensor[iIndice].dgvImageEtat == (DataGridViewImageCell)m_dgvListeAlarmes[2, jIndice]))
                                 {
                                     m_dgvListeAlarmes.Rows.RemoveAt(jIndice);
                                 }

@@ -79,6 +79,8 @@ namespace VisulogWeb
         public CtrlCTendance()
         {
             InitializeComponent();
+            // Le graphe prend la hauteur restante (Mono n'applique pas les styles de lignes du .resx)
+            tableLayoutPanel15.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
             // Handler of event (Command)
             m_evtVxDispo = new CmdDelegateHandler(TraitementCmdVxDispo);
@@ -647,7 +649,7 @@ namespace VisulogWeb
                 {
                     // The row header cell holds the channel id written by InitDisplay. That is the
                     // only link from a reply back to its row.
-                    if (iId == (int)m_dgvListVoies.Rows[j].HeaderCell.Value)
+                    if (iId == Convert.ToInt32(m_dgvListVoies.Rows[j].HeaderCell.Value))
                     {
                         break;
                     }
@@ -932,7 +934,7 @@ namespace VisulogWeb
                 m_dgvListVoies.Rows.Add();
                 // The id stored in the header cell is what TraitementCmdVxInfo uses to find the
                 // row.
-                m_dgvListVoies.Rows[i].HeaderCell.Value = m_aPropVoies[i].iId = m_ListVoiesSelec[i].Id;
+                m_dgvListVoies.Rows[i].HeaderCell.Value = (m_aPropVoies[i].iId = m_ListVoiesSelec[i].Id).ToString();
                 m_dgvListVoies[(int)eCol.NOM, i].Value = m_ListVoiesSelec[i].Name;
                 m_dgvListVoies[(int)eCol.NOM, i].Style.ForeColor = m_aColorVoies[i];
                 m_dgvListVoies[(int)eCol.NOM, i].Style.SelectionForeColor = m_aColorVoies[i];

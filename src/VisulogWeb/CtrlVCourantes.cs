@@ -57,6 +57,8 @@ namespace VisulogWeb
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            // La grille prend la hauteur restante (Mono n'applique pas les styles de lignes du .resx)
+            m_tlpBas1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
             // Charge la liste des icones pour les etat des voies.
             m_aImgList = new Image[8] ;

@@ -197,7 +197,7 @@ namespace VisulogWeb
 
     private void m_btValider_Click(object sender, EventArgs e)
     {
-
+      this.DialogResult = DialogResult.OK;
     }
 
 		protected override void Dispose( bool disposing )
