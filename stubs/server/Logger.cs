@@ -46,6 +46,7 @@ namespace VisulogServer
         public List<Voie> m_lstVoies = new List<Voie>();
         List<Utilisateur> m_lstUsers = new List<Utilisateur>();
         List<Journal> m_lstJournaux = new List<Journal>();
+        List<FichierRes> m_lstFichiersRes = new List<FichierRes>();
         Section m_config, m_print;
         byte[] m_aLogo = new byte[0];
         bool m_bLogin, m_bPwdAction;
@@ -78,6 +79,8 @@ namespace VisulogServer
                         j.lstEnreg.Add(Cinq(a));
                     m_lstJournaux.Add(j);
                 }
+                if (s.Nom == "resultfile")
+                    m_lstFichiersRes.Add(new FichierRes(s, m_lstVoies));
             }
 
             // Historique reconstitue sur les dernieres heures, a la seconde
@@ -142,6 +145,11 @@ namespace VisulogServer
             return m_lstJournaux.FirstOrDefault(j => j.iId == _iId);
         }
 
+        FichierRes TrouveFichierRes(int _iId)
+        {
+            return m_lstFichiersRes.FirstOrDefault(f => f.iId == _iId);
+        }
+
         uint Droits(Session _s)
         {
             if (!m_bLogin)
@@ -192,6 +200,12 @@ namespace VisulogServer
                     case eCMD.JOURN_DISPO: return CmdJournDispo();
                     case eCMD.JOURN_NB_ENREG: return CmdJournNbEnreg(_r);
                     case eCMD.JOURN_VAL: return CmdJournVal(_r);
+                    case eCMD.FICHIER_RES_DISPO: return CmdFichierResDispo();
+                    case eCMD.FICHIER_RES_VX: return CmdFichierResVx(_r);
+                    case eCMD.FICHIER_RES_DATE: return CmdFichierResDate(_r);
+                    case eCMD.FICHIER_RES_VX_PLOT: return CmdFichierResVxPlot(_r);
+                    case eCMD.FICHIER_RES_BY_DATE: return CmdFichierResByDate(_r);
+                    case eCMD.FICHIER_RES_STAT: return CmdFichierResStat(_r);
                     default: return Reponse.Erreur(ERR_CMD);
                 }
             }
@@ -520,6 +534,97 @@ namespace VisulogServer
                 foreach (string s in j.lstEnreg[i])
                     rep.Str(s);
             return rep;
+        }
+        #endregion
+
+        #region Fichiers resultats
+        // Chaque reponse suit le commentaire du handler qui la lit dans CtrlFResultats (TraitementCmdFichierRes*).
+
+        Reponse CmdFichierResDispo()
+        {
+            Reponse rep = new Reponse(m_lstFichiersRes.Count);
+            foreach (FichierRes f in m_lstFichiersRes)
+                rep.Int(f.iId).Str(f.sNom).Byte((byte)(f.bClos ? 'O' : 'N'));
+            return rep;
+        }
+
+        Reponse CmdFichierResVx(Requete _r)
+        {
+            FichierRes f = TrouveFichierRes(_r.Int());
+            if (f == null)
+                return Reponse.Erreur(ERR_CMD);
+            Reponse rep = new Reponse(f.lstVoies.Count);
+            foreach (VoieRes v in f.lstVoies)
+                rep.Int(v.voie.iId).Str(v.sNomCourt).Str(v.sNomLong).Str(v.sDescription);
+            return rep;
+        }
+
+        Reponse CmdFichierResDate(Requete _r)
+        {
+            FichierRes f = TrouveFichierRes(_r.Int());
+            if (f == null)
+                return Reponse.Erreur(ERR_CMD);
+            return new Reponse(1).Double(f.Date(0)).Double(f.Date(Math.Max(0, f.nEchantillons - 1)));
+        }
+
+        // Au plus nb points : P ceux d'avant la date, S ceux de la date en avant, F les derniers du fichier
+        Reponse CmdFichierResVxPlot(Requete _r)
+        {
+            int iIdFichier = _r.Int(), iIdVoie = _r.Int();
+            double dDate = _r.Double();
+            char cMode = (char)_r.Byte();
+            int nPts = Math.Max(0, Math.Min(_r.Int(), short.MaxValue));
+            FichierRes f = TrouveFichierRes(iIdFichier);
+            VoieRes v = f == null ? null : f.Voie(iIdVoie);
+            if (v == null)
+                return Reponse.Erreur(ERR_CMD);
+            int iDebut, iFin;   // echantillons iDebut..iFin-1
+            switch (cMode)
+            {
+                case 'P': iFin = f.PremierDes(dDate); iDebut = Math.Max(0, iFin - nPts); break;
+                case 'S': iDebut = f.PremierDes(dDate); iFin = Math.Min(f.nEchantillons, iDebut + nPts); break;
+                case 'F': iFin = f.nEchantillons; iDebut = Math.Max(0, iFin - nPts); break;
+                default: return Reponse.Erreur(ERR_CMD);
+            }
+            return Points(f, v, iDebut, iFin - iDebut, nPts);
+        }
+
+        // Tous les points entre les deux dates (au plus short.MaxValue, repartis)
+        Reponse CmdFichierResByDate(Requete _r)
+        {
+            int iIdFichier = _r.Int(), iIdVoie = _r.Int();
+            double dDebut = _r.Double(), dFin = _r.Double();
+            FichierRes f = TrouveFichierRes(iIdFichier);
+            VoieRes v = f == null ? null : f.Voie(iIdVoie);
+            if (v == null)
+                return Reponse.Erreur(ERR_CMD);
+            int iDebut = f.PremierDes(dDebut);
+            return Points(f, v, iDebut, f.PremierApres(dFin) - iDebut, short.MaxValue);
+        }
+
+        Reponse Points(FichierRes _f, VoieRes _v, int _iDebut, int _n, int _nMax)
+        {
+            List<int> lst = Voie.Decime(_iDebut, Math.Max(0, _n), _nMax);
+            Reponse rep = new Reponse(lst.Count).Int(_v.voie.iId);
+            foreach (int k in lst)
+                rep.Double(_f.Date(k)).Double(_f.Valeur(_v, k)).Byte(_f.Erreur(_v, k));
+            return rep;
+        }
+
+        // Sur les mesures sans erreur entre les deux dates
+        Reponse CmdFichierResStat(Requete _r)
+        {
+            int iIdFichier = _r.Int(), iIdVoie = _r.Int();
+            double dDebut = _r.Double(), dFin = _r.Double();
+            FichierRes f = TrouveFichierRes(iIdFichier);
+            VoieRes v = f == null ? null : f.Voie(iIdVoie);
+            if (v == null)
+                return Reponse.Erreur(ERR_CMD);
+            List<double> lst = new List<double>();
+            for (int k = f.PremierDes(dDebut); k < f.PremierApres(dFin); k++)
+                if (f.Erreur(v, k) == 0)
+                    lst.Add(f.Valeur(v, k));
+            return new Reponse(1).Int(v.voie.iId).Int(lst.Count).Double(lst.DefaultIfEmpty().Min()).Double(lst.DefaultIfEmpty().Max()).Double(lst.DefaultIfEmpty().Average());
         }
         #endregion
     }
