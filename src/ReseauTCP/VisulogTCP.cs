@@ -159,8 +159,8 @@ namespace ReseauTCP
         {
             Boolean bRet = false;     // Retour fonction
 
-            // Retour si non connecté
-            if (!this.IsConnected())
+            // Retour si non connecté, sauf pour le message de fermeture du thread d'envoi
+            if (!this.IsConnected() && _byBuffer[0] != 0xFF)
                 return false;
 
             // Ajout seulement si il reste de la place dans la file d'envoi

@@ -32,33 +32,29 @@ namespace VisulogWeb.Tests
 		App()
 		{
 			Properties.Settings.Default.Reset();
-			ManualResetEvent ready = new ManualResetEvent(false);
-			Thread ui = new Thread(() =>
+			// The program starts from its own Main, on a UI thread of its own
+			Thread ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
+			Stopwatch sw = Stopwatch.StartNew();
+			while ((Program.mainForm == null || !Program.mainForm.IsHandleCreated || !Program.mainForm.Visible) && sw.ElapsedMilliseconds < 30000)
+				Thread.Sleep(50);
+			Form = (FormVisulogWeb)Program.mainForm;
+			Ui(() =>
 			{
+				StartOnLoginPage = Page<Control>("panelAuthentification").Visible && !Page<Control>("panelAccueil").Visible;
+				foreach (string b in new string[] { "tsb_accueil", "tsb_vCourantes", "tsb_cTendance", "tsb_journaux", "tsb_fResultats", "tsb_alarmes", "tsb_gestionVx", "tsb_options" })
+					StartButtonsEnabled |= Field<ToolStripButton>(Form, b).Enabled;
 				// An exception in a page's handler is kept as a message, so the test that caused it fails
 				Application.ThreadException += (s, e) => { lock (Messages) Messages.Add("EXCEPTION " + e.Exception); };
-				Application.EnableVisualStyles();
-				Form = new FormVisulogWeb();
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 				timer.Interval = 50;
 				timer.Tick += (s, e) => AnswerDialogs();
 				timer.Start();
-				Form.Shown += (s, e) =>
-				{
-					StartOnLoginPage = Page<Control>("panelAuthentification").Visible && !Page<Control>("panelAccueil").Visible;
-					StartButtonsEnabled = false;
-					foreach (string b in new string[] { "tsb_accueil", "tsb_vCourantes", "tsb_cTendance", "tsb_journaux", "tsb_fResultats", "tsb_alarmes", "tsb_gestionVx", "tsb_options" })
-						StartButtonsEnabled |= Field<ToolStripButton>(Form, b).Enabled;
-					ready.Set();
-				};
-				Application.Run(Form);
 			});
 			// The run ends as the program does: closing the window stops the network thread.
 			AppDomain.CurrentDomain.DomainUnload += (s, e) => Form.Invoke((Action)Form.Close);
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.IsBackground = true;
-			ui.Start();
-			ready.WaitOne(30000);
 		}
 
 		void AnswerDialogs()
