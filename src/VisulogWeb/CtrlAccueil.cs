@@ -216,6 +216,8 @@ namespace VisulogWeb
 					imageCell = (DataGridViewImageCell)m_dgvListeAlarmes [2, _shNbElt];				
 					imageCell.Value = m_aImgList [7];									
 				}
+				// Mono sizes the date column when a row is added, not when its values are set
+				m_dgvListeAlarmes.AutoResizeColumn(0);
 			}
 			else
 			{

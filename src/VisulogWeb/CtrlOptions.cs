@@ -55,6 +55,11 @@ namespace VisulogWeb
             {
                 VisulogWeb.Properties.Settings.Default.appLanguage = "";
             }
+            else
+            {
+                // The language shown in the combo becomes the saved one
+                cbChoiceLang_SelectedIndexChanged(null, null);
+            }
 
             cbChoiceLang.Enabled = !ckbDefaultLang.Checked;
             VisulogWeb.Properties.Settings.Default.Save();

@@ -1209,7 +1209,14 @@ namespace VisulogWeb
         {
             // The link text comes from the global resource file and is opened through the shell.
             string WebSite = m_resourceFile.GetString( "IDS_DORTALIX_WEBSITE_LINK" );
-            Process.Start( WebSite );
+            try
+            {
+                Process.Start( WebSite );
+            }
+            catch( System.ComponentModel.Win32Exception )
+            {
+                // No program to open links on this platform (Mono without xdg-open): nothing opens
+            }
         }
 
         private void tsb_options_Click( object sender, EventArgs e )
