@@ -52,13 +52,15 @@ namespace VisulogWeb
 		public bool DrawDataGridView(Graphics g)
 		{
 			int[] etat = s_dicEtat[m_printDoc] ;
-			// Taille de la page d'apres le papier (PageSettings.Bounds ne la donne pas sous Mono)
+			// Taille de la page d'apres le papier (PageSettings.Bounds ne la donne pas sous Mono), en 1/100
+			// pouce ou en points si UtilPrinting.InitPageInfo y a mis la page
 			PageSettings ps = m_printDoc.DefaultPageSettings ;
-			float fPageWidth = ps.Landscape ? ps.PaperSize.Height : ps.PaperSize.Width ;
-			float fPageHeight = ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height ;
-			float fLeft = ps.Margins.Left ;
-			float fWidth = fPageWidth - ps.Margins.Left - ps.Margins.Right ;
-			float fBottom = fPageHeight - ps.Margins.Bottom ;
+			float k = (g.PageUnit == GraphicsUnit.Point) ? 0.72F : 1F ;
+			float fPageWidth = (ps.Landscape ? ps.PaperSize.Height : ps.PaperSize.Width) * k ;
+			float fPageHeight = (ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height) * k ;
+			float fLeft = ps.Margins.Left * k ;
+			float fWidth = fPageWidth - (ps.Margins.Left + ps.Margins.Right) * k ;
+			float fBottom = fPageHeight - ps.Margins.Bottom * k ;
 			float y = YPosition ;
 
 			// Colonnes visibles dans l'ordre affiche, largeur mesuree sur toutes les lignes
@@ -155,7 +157,7 @@ namespace VisulogWeb
 			{
 				StringFormat fmt = new StringFormat() ;
 				fmt.Alignment = StringAlignment.Center ;
-				g.DrawString(etat[1].ToString(), HeaderFont(), Brushes.Black, new RectangleF(fLeft, fBottom, fTotal, ps.Margins.Bottom), fmt) ;
+				g.DrawString(etat[1].ToString(), HeaderFont(), Brushes.Black, new RectangleF(fLeft, fBottom, fTotal, ps.Margins.Bottom * k), fmt) ;
 			}
 			return nRow < m_dgv.Rows.Count ;
 		}

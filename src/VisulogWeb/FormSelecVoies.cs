@@ -95,19 +95,20 @@ namespace VisulogWeb
 			{
 				if(m_listVoiesDispo.SelectedItems.Count != 0)
 				{
-					for(int i=0; i<m_listVoiesDispo.Items.Count; i++)
-						if(m_listVoiesDispo.GetSelected(i) == true)
+					// Mono perd ou decale la selection apres RemoveAt : les voies choisies sont prises d'abord
+					object[] aVoies = new object[m_listVoiesDispo.SelectedItems.Count];
+					m_listVoiesDispo.SelectedItems.CopyTo(aVoies, 0);
+					foreach(object oVoie in aVoies)
 						{
 							if(m_listVoiesSelec.Items.Count >= m_nbVxMax)
 							{
                 m_errorProvider.SetError(m_lbVoiesSelec, String.Format(m_resourceFile.GetString("IDS_MAX_SELECTED_VX_ERR"), m_nbVxMax));
 								return;
 							}
-							AjouterVoieSelected(i);
-							// Removing item i shifts the next item into slot i, so that slot is
-							// checked again.
-							i--;
+							m_listVoiesSelec.Items.Add(oVoie);
+							m_listVoiesDispo.Items.Remove(oVoie);
 						}
+					m_listVoiesDispo.ClearSelected();
 				}
 			}
 		}

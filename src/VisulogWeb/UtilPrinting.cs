@@ -26,11 +26,19 @@ namespace VisulogWeb
 		/// <summary>
 		/// Mesure la page : marges (reglages printHorzMarge/printVertMarge, en mm), polices et leurs
 		/// hauteur de ligne / largeur de caractere, zone utile sous l'en-tete et au-dessus du pied.
-		/// Unites : celles de ev.Graphics (1/100 pouce).
+		/// Unites : celles de ev.Graphics (1/100 pouce, points sur une imprimante).
 		/// </summary>
 		public void InitPageInfo(PrintPageEventArgs ev, ref sPrintPageInfo pi)
 		{
 			Graphics g = ev.Graphics ;
+			// Mono place le texte en unites du peripherique quelle que soit PageUnit : sur une imprimante
+			// (points) on compte donc en points ; l'apercu (bitmap a 96 dpi) reste en 1/100 pouce
+			float k = 1F ;
+			if (g.DpiX != 96F)
+			{
+				g.PageUnit = GraphicsUnit.Point ;
+				k = 0.72F ;
+			}
 			pi.ftHeaderFont = new Font("Arial", 8F) ;
 			pi.fHeaderLineHeight = pi.ftHeaderFont.GetHeight(g) ;
 			pi.fHeaderCharWidth = g.MeasureString("X", pi.ftHeaderFont, PointF.Empty, StringFormat.GenericTypographic).Width ;
@@ -38,10 +46,10 @@ namespace VisulogWeb
 			pi.fBodyLineHeight = pi.ftBodyFont.GetHeight(g) ;
 			pi.fBodyCharWidth = g.MeasureString("X", pi.ftBodyFont, PointF.Empty, StringFormat.GenericTypographic).Width ;
 
-			pi.fMargeHorz = Properties.Settings.Default.printHorzMarge * 100F / 25.4F ;
-			pi.fMargeVert = Properties.Settings.Default.printVertMarge * 100F / 25.4F ;
-			pi.fPageWidth = ev.PageBounds.Width ;
-			pi.fPageHeight = ev.PageBounds.Height ;
+			pi.fMargeHorz = Properties.Settings.Default.printHorzMarge * 100F / 25.4F * k ;
+			pi.fMargeVert = Properties.Settings.Default.printVertMarge * 100F / 25.4F * k ;
+			pi.fPageWidth = ev.PageBounds.Width * k ;
+			pi.fPageHeight = ev.PageBounds.Height * k ;
 
 			float fHdr = HeaderHeight(pi) ;
 			float fFoot = FooterHeight(pi) ;
