@@ -459,14 +459,14 @@ namespace VisulogWeb
 
         /// <summary>
         /// Writes the shown points of the channels: tab-separated for text, ';'-separated for CSV.
-        /// An existing file or a write failure gives its message and false.
+        /// An existing file or a write failure gives its message.
         /// </summary>
-        private bool ExporterFichier(string _sFichier, sExportParam _param)
+        private void ExporterFichier(string _sFichier, sExportParam _param)
         {
             if (File.Exists(_sFichier))
             {
                 MessageBox.Show(m_resourceFile.GetString("IDS_EXPORT_FILE_ALREADY_EXIST") + "\n" + _sFichier, Utility.GetAssemblyTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return false;
+                return;
             }
             try
             {
@@ -476,9 +476,7 @@ namespace VisulogWeb
             catch (Exception exc)
             {
                 MessageBox.Show(m_resourceFile.GetString("IDS_ERR_WRITING_EXPORT_FILE") + " : " + exc.Message, Utility.GetAssemblyTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
             }
-            return true;
         }
 
         /// <summary>
@@ -529,6 +527,12 @@ namespace VisulogWeb
             }
             if (m_dbDateFinAff > m_dbDateDebAff)
                 xAxis1.Range = new NationalInstruments.UI.Range(m_dbDateDebAff, m_dbDateFinAff);
+            // No point shown (empty file): the span is the file's, for statistics, export and print
+            else if (m_dbDateFinAff == 0)
+            {
+                m_dbDateDebAff = m_dbDateDebut;
+                m_dbDateFinAff = m_dbDateFin;
+            }
         }
 
         private void m_sgFResultats_MouseClick(object sender, MouseEventArgs e)
