@@ -93,7 +93,7 @@ namespace VisulogWeb.Tests
 		}
 
 		[Fact]
-		public void HomeShowsAlarmsAndPrintParametersAndOffersToRestoreTheChannels()
+		public void HomeShowsTheConfigurationAlarmsAndPrintParametersAndOffersToRestoreTheChannels()
 		{
 			Properties.Settings.Default.lastConfigName = "Banc de test";
 			Properties.Settings.Default.listVoiesVCourantes.Add("Four");
@@ -109,6 +109,9 @@ namespace VisulogWeb.Tests
 					Assert.Contains(string.Format(ResourceGlobal.IDS_ASK_RESTORE_CHANNELS_CHOICE, "Banc de test"), app.LastMessages());
 					Assert.True(Program.VCourantesToRestore && Program.CTendanceToRestore && Program.FResultatsToRestore);
 					Assert.Equal("&[Fichier]", Program.sTxtHdrCenter);
+					CtrlAccueil home = app.Page<CtrlAccueil>("m_ctrlAccueil");
+					Assert.Equal("Banc de test", app.Ui(() => App.Field<Label>(home, "m_lbNomConfVal").Text));
+					Assert.Equal(ResourceGlobal.IDS_CONF_STATE_STOP, app.Ui(() => App.Field<Label>(home, "m_lbEtatConfVal").Text));
 				}
 			}
 			finally
