@@ -154,6 +154,7 @@ namespace VisulogWeb
             this.m_colCheck.DefaultCellStyle = dataGridViewCellStyle4;
             resources.ApplyResources(this.m_colCheck, "m_colCheck");
             this.m_colCheck.Name = "m_colCheck";
+            this.m_colCheck.ReadOnly = true;
             this.m_colCheck.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             // 
             // m_colEchelle

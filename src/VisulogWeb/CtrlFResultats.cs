@@ -525,14 +525,13 @@ namespace VisulogWeb
                     m_dbDateDebAff = voie.GetFirstDateInBuffer();
                 m_dbDateFinAff = Math.Max(m_dbDateFinAff, voie.GetLastDateInBuffer());
             }
-            if (m_dbDateFinAff > m_dbDateDebAff)
-                xAxis1.Range = new NationalInstruments.UI.Range(m_dbDateDebAff, m_dbDateFinAff);
             // No point shown (empty file): the span is the file's, for statistics, export and print
-            else if (m_dbDateFinAff == 0)
+            if (m_dbDateFinAff == 0)
             {
                 m_dbDateDebAff = m_dbDateDebut;
                 m_dbDateFinAff = m_dbDateFin;
             }
+            xAxis1.Range = new NationalInstruments.UI.Range(m_dbDateDebAff, m_dbDateFinAff);
         }
 
         private void m_sgFResultats_MouseClick(object sender, MouseEventArgs e)

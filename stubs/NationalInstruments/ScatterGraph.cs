@@ -202,6 +202,9 @@ namespace NationalInstruments.UI.WindowsForms
             List<double> lst = new List<double>();
             Range r = _axis.Range;
             double span = r.Maximum - r.Minimum;
+            // Plage sans largeur (un seul instant) : une graduation, à son début
+            if (span == 0.0)
+                lst.Add(r.Minimum);
             if (!(span > 0.0))
                 return lst;
             if (_axis.MajorDivisions.LabelFormat.IsDateTime)

@@ -143,11 +143,12 @@ namespace VisulogWeb.Tests
 				{
 					double[] aX = g.Plots[0].GetXData();
 					Assert.True(aX.Max() - aX.Min() > 3000);
-					// Debit on Y2 with the scale column's combo, as the user picks it
+					// Debit on Y2 with the scale column's combo, as the user picks it; passing by its box changes no box
+					dgv.CurrentCell = dgv[0, 0];
 					dgv.CurrentCell = dgv[1, 0];
 					dgv.BeginEdit(false);
 					((ComboBox)dgv.EditingControl).SelectedIndex = 1;
-					Assert.True(g.Plots[0].YAxis == y2 && g.Plots[1].YAxis == y1 && y2.Visible && y1.Visible);
+					Assert.True(g.Plots[0].YAxis == y2 && g.Plots[1].YAxis == y1 && y2.Visible && y1.Visible && true.Equals(dgv[0, 0].Value));
 					app.Call(ct, "m_dgvListVoies_CellContentClick", dgv, new DataGridViewCellEventArgs(0, 1));
 					Assert.False(g.Plots[1].Visible);
 				});

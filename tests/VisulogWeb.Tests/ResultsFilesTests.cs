@@ -212,6 +212,8 @@ namespace VisulogWeb.Tests
 			{
 				CtrlFResultats p = Open(s, 1);
 				s.App.WaitFor(() => App.Field<double>(p, "m_dbDateFinAff") == Mac(0), "span of the empty file");
+				NationalInstruments.UI.Range x = s.App.Ui(() => App.Field<NationalInstruments.UI.XAxis>(p, "xAxis1").Range);
+				Assert.True(x.Minimum == Mac(0) && x.Maximum == Mac(0));
 				Assert.Equal(String.Format(s.App.Ui(() => ResourceGlobal.IDS_GRAPH_CAPTION_NC), "Vide"), Caption(s, p));
 				string text = Stats(s, p);
 				Assert.Empty(Voies(p)[0].adbDate);
