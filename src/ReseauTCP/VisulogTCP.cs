@@ -101,6 +101,8 @@ namespace ReseauTCP
             }
             catch (Exception e)
             {
+                // Le client non connecte est libere
+                this.Close();
                 MessageBox.Show(e.Message);
             }
         }
@@ -142,6 +144,8 @@ namespace ReseauTCP
             // Démarrage si non démarré
             if (m_threadSend.ThreadState == ThreadState.Unstarted)
             {
+                // Le thread d'envoi ne retient pas le processus a la fermeture (reponse attendue d'un serveur muet)
+                m_threadSend.IsBackground = true;
                 m_threadSend.Start();
                 bRet = true;
             }
@@ -163,7 +167,8 @@ namespace ReseauTCP
             if (!this.IsConnected() && _byBuffer[0] != 0xFF)
                 return false;
 
-            // Ajout seulement si il reste de la place dans la file d'envoi
+            // Ajout seulement si il reste de la place dans la file d'envoi (test et ajout sous le mutex)
+            m_sendMut.WaitOne();
             if (GetNbMsgInQueue() < m_iSizeQueue)
             {
                 // Création structure interface / thread envoi
@@ -172,14 +177,13 @@ namespace ReseauTCP
                 sMessage.iSizeBuffer = _iSizeBuffer;
 
                 // Ajout message à la file d'envoi
-                m_sendMut.WaitOne();
-                     m_sendQueue.Enqueue(sMessage);
-                m_sendMut.ReleaseMutex();
+                m_sendQueue.Enqueue(sMessage);
 
                 // Signalisation au thread d'envoi qu'un message est dispo
                 m_sendSema.Release(1);
                 bRet = true;
             }
+            m_sendMut.ReleaseMutex();
             return bRet;
         }
 

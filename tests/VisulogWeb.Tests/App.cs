@@ -218,6 +218,14 @@ namespace VisulogWeb.Tests
 			Port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
 		}
 
+		public int Id { get { return m_process.Id; } }
+
+		/// <summary>Stops ("STOP") or resumes ("CONT") a stand-in: a server that answers late or not at all.</summary>
+		public static void Signal(int id, string name)
+		{
+			Process.Start("kill", "-" + name + " " + id).WaitForExit();
+		}
+
 		public void Dispose()
 		{
 			if (!m_process.HasExited)

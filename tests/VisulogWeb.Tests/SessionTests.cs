@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using IPAddressControlLib;
@@ -201,6 +203,36 @@ namespace VisulogWeb.Tests
 				Properties.Settings.Default.Save();
 			}
 		}
+
+		/// <summary>Closed while a server that stopped answering keeps a reply waiting: the program still ends.</summary>
+		[Fact]
+		public void CloseEndsTheProgramWhileAReplyOfASilentServerIsAwaited()
+		{
+			AppDomain domain = AppDomain.CreateDomain(AppDomain.CurrentDomain.FriendlyName, null, AppDomain.CurrentDomain.SetupInformation);
+			using (Server server = new Server("test.dat"))
+			{
+				try
+				{
+					NextStart next = (NextStart)domain.CreateInstanceAndUnwrap(typeof(NextStart).Assembly.FullName, typeof(NextStart).FullName);
+					Assert.EndsWith(", stopped, port " + server.Port, next.Run(server.Port, server.Id));
+				}
+				finally
+				{
+					AppDomain.Unload(domain);
+				}
+			}
+		}
+	}
+
+	/// <summary>Takes the network link's events and does nothing with them.</summary>
+	class NoReceiver : RealProxy
+	{
+		public NoReceiver() : base(typeof(iEvtReceive)) { }
+
+		public override IMessage Invoke(IMessage msg)
+		{
+			return new ReturnMessage(null, null, 0, null, (IMethodCallMessage)msg);
+		}
 	}
 
 	public class NextStart : MarshalByRefObject
@@ -223,7 +255,7 @@ namespace VisulogWeb.Tests
 			}
 		}
 
-		public string Run(int port)
+		public string Run(int port, int silentServer = 0)
 		{
 			Thread ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
 			ui.SetApartmentState(ApartmentState.STA);
@@ -245,14 +277,25 @@ namespace VisulogWeb.Tests
 					login.GetType().GetMethod("m_btConnexion_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty });
 				}));
 				Until(() => Ui(() => App.Field<GroupBox>(login, "m_gbIdentification").Enabled));
+				if (silentServer != 0)
+				{
+					// The server stops answering while the login waits for its reply
+					Server.Signal(silentServer, "STOP");
+					f.BeginInvoke((Action)(() => login.GetType().GetMethod("m_btValider_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty })));
+					Thread.Sleep(500);
+				}
 			}
 			finally
 			{
 				// Closed as the user closes it; a message box of a failed step too (the domain unloads only then)
 				send = App.Field<Thread>(VisulogTCP.GetInstance(null, 4, false), "m_threadSend");
 				Ui(() => { new List<Form>(Application.OpenForms.Cast()).ForEach(o => o.Close()); return 0; });
+				// The reply still awaited then reaches no closed page
+				if (silentServer != 0)
+					VisulogTCP.GetInstance(null, 4, false).SetiEvtReceive((iEvtReceive)new NoReceiver().GetTransparentProxy());
 			}
-			Until(() => !ui.IsAlive && !send.IsAlive);
+			// A send thread still waiting for a reply does not keep the program alive
+			Until(() => !ui.IsAlive && (!send.IsAlive || send.IsBackground));
 			// The port was kept in memory at the connection, and saved only by the close
 			Properties.Settings.Default.Reload();
 			return home + ", stopped, port " + Properties.Settings.Default.numPortTcp;
