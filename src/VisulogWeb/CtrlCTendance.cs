@@ -528,7 +528,8 @@ namespace VisulogWeb
         /// </summary>
         private void m_dgvListVoies_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0)
+            // A click on the column header (row -1) toggles nothing
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 // Gestion visibilté des courbes
                 if ((bool)m_dgvListVoies[0, e.RowIndex].Value == true)
@@ -654,10 +655,14 @@ namespace VisulogWeb
                         break;
                     }
                 }
-                // Row j, m_aPropVoies[j] and Plots[j] all describe the same channel.
-                m_dgvListVoies[(int)eCol.UNITE, j].Value = szUnit;
-                m_aPropVoies[j].fYmin = fYmin;
-                m_aPropVoies[j].fYmax = fYmax;
+                // Row j, m_aPropVoies[j] and Plots[j] all describe the same channel. A reply for a
+                // channel no longer in the grid is ignored.
+                if (j < m_dgvListVoies.Rows.Count)
+                {
+                    m_dgvListVoies[(int)eCol.UNITE, j].Value = szUnit;
+                    m_aPropVoies[j].fYmin = fYmin;
+                    m_aPropVoies[j].fYmax = fYmax;
+                }
 
                 // Unlock menu if the last channel has been found
                 if (m_dgvListVoies.Rows.Count == j + 1)
@@ -710,8 +715,8 @@ namespace VisulogWeb
                     double fX = (double)NationalInstruments.DataConverter.Convert(myDateTime, typeof(double));
                     double fY = ReseauTCP.Protocol.ReadDouble(_aMsgRcv, ref iPos);
 
-                    // The point is appended to every curve with this id.
-                    for (int j = 0; j < m_aPropVoies.Length; j++)
+                    // The point is appended to every curve with this id (none after a reset).
+                    for (int j = 0; j < m_sgCTendance.Plots.Count; j++)
                     {
                         if (iId == m_aPropVoies[j].iId)
                         { 
@@ -721,8 +726,8 @@ namespace VisulogWeb
                 }
                 // The X window always ends at the last point of the first curve. With that point
                 // at 12:00:00 and m_iDuree at 3600, the range is 11:00:00 to 12:00:00, whatever
-                // the other curves hold.
-                double[] aX = m_sgCTendance.Plots[0].GetXData();
+                // the other curves hold. With no curve left, there is no window to move.
+                double[] aX = (m_sgCTendance.Plots.Count != 0) ? m_sgCTendance.Plots[0].GetXData() : new double[0];
                 if (aX.Length != 0)
                 {
                     DateTime myDateTimeInf, myDateTimeSup;

@@ -203,7 +203,7 @@ namespace VisulogWeb
             // Rows that fit in the grid: one more than the number of whole row heights in Height
             // minus RowHeadersWidth. With Height 300, RowHeadersWidth 41 and RowTemplate.Height 23
             // this is 1 + 259 / 23 = 12. When Height is 23 to 45 pixels below RowHeadersWidth the
-            // result is 0, and dividing by it throws DivideByZeroException.
+            // result is 0: the callers then send no page.
             return (Int16)(1 + (m_dgvEnregJournal.Height - m_dgvEnregJournal.RowHeadersWidth) / m_dgvEnregJournal.RowTemplate.Height);
         }
 
@@ -312,7 +312,14 @@ namespace VisulogWeb
         {
             Byte[] aMsgSend;
 
-            m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
+            try
+            {
+                m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             if ((m_iPageMax * CalculerRowMax()) < m_iNbEnregistrement)
                 m_iPageMax++;
@@ -356,7 +363,14 @@ namespace VisulogWeb
         {
             Byte[] aMsgSend;
 
-            m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
+            try
+            {
+                m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             if ((m_iPageMax * CalculerRowMax()) < m_iNbEnregistrement)
                 m_iPageMax++;
@@ -413,19 +427,19 @@ namespace VisulogWeb
                 {
                     /* Home correspond a debut */
                     case Keys.Home:
-                        // Keys call the click handlers directly, so they act even while the
-                        // buttons are disabled. Handled keys return true so the grid does not also
-                        // scroll.
-                        m_btSelectionDebut_Click(null, null);
+                        // Keys call the click handlers directly, and only while the buttons are
+                        // enabled (a log is chosen). Handled keys return true so the grid does not
+                        // also scroll.
+                        if (m_btSelectionDebut.Enabled) m_btSelectionDebut_Click(null, null);
                         break;
                     case Keys.End:
-                        m_btSelectionFin_Click(null, null);
+                        if (m_btSelectionFin.Enabled) m_btSelectionFin_Click(null, null);
                         break;
                     case Keys.PageUp:
-                        m_btSelectionPrecedent_Click(null, null);
+                        if (m_btSelectionPrecedent.Enabled) m_btSelectionPrecedent_Click(null, null);
                         break;
                     case Keys.PageDown:
-                        m_btSelectionSuivant_Click(null, null);
+                        if (m_btSelectionSuivant.Enabled) m_btSelectionSuivant_Click(null, null);
                         break;
                     default:
                         return base.ProcessCmdKey(ref m, keyData);
@@ -659,10 +673,14 @@ namespace VisulogWeb
                 Utility.AfficheErreurCmde(_aMsgRcv, _shNbElt, _byFlagErr, m_resourceFile.GetString("IDS_NB_REC_LOAD_ERR"));
             }
 
-            m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
+            // With no row that fits, there is no page: the last page below sends nothing either
+            if (CalculerRowMax() != 0)
+            {
+                m_iPageMax = m_iNbEnregistrement / CalculerRowMax();
 
-            if (((float)m_iNbEnregistrement / (float)CalculerRowMax()) < m_iPageMax)
-                m_iPageMax++;
+                if (((float)m_iNbEnregistrement / (float)CalculerRowMax()) < m_iPageMax)
+                    m_iPageMax++;
+            }
 
             // Every count reply ends on the last page. Selecting a journal or coming back to the
             // screen therefore shows its last records with the new count.

@@ -151,6 +151,8 @@ namespace VisulogWeb.Tests
 					Assert.True(g.Plots[0].YAxis == y2 && g.Plots[1].YAxis == y1 && y2.Visible && y1.Visible && true.Equals(dgv[0, 0].Value));
 					app.Call(ct, "m_dgvListVoies_CellContentClick", dgv, new DataGridViewCellEventArgs(0, 1));
 					Assert.False(g.Plots[1].Visible);
+					// A click on the box column's header toggles nothing
+					app.Call(ct, "m_dgvListVoies_CellContentClick", dgv, new DataGridViewCellEventArgs(0, -1));
 				});
 				// A minimum above its maximum is refused and the scale dialog stays open
 				FormEchelleManuelle bad = app.Ui(() => new FormEchelleManuelle(0, 1, 0, 1));
@@ -179,6 +181,58 @@ namespace VisulogWeb.Tests
 			}
 		}
 
+		/// <summary>Channel dialog of a page: the chosen channel is taken out, then the named one put in.</summary>
+		void Replace(Control page, string name)
+		{
+			app.Dialog = f =>
+			{
+				ListBox sel = App.Field<ListBox>(f, "m_listVoiesSelec"), dispo = App.Field<ListBox>(f, "m_listVoiesDispo");
+				if (sel.Items.Count != 0)
+				{
+					sel.SelectedIndex = 0;
+					Click(f, "m_btRemove");
+				}
+				if (name != null)
+				{
+					dispo.SetSelected(dispo.Items.IndexOf(name), true);
+					Click(f, "m_btAddVoies");
+				}
+				Click(f, "m_btValider");
+			};
+			app.Call(page, "m_btSelectionVoies_Click", null, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The server answers late: replies for channels the user took out meanwhile, or for
+		/// curves no longer drawn, are left aside and the next ones still come.
+		/// </summary>
+		[Fact]
+		public void LateTrendRepliesOfChannelsTakenOutAreLeftAside()
+		{
+			using (Session s = new Session())
+			{
+				s.LogIn("admin", "admin");
+				CtrlCTendance ct = ShowWithChannels<CtrlCTendance>(s, "tsb_cTendance", "m_ctrlCTendance", "Four");
+				ScatterGraph g = App.Field<ScatterGraph>(ct, "m_sgCTendance");
+				DataGridView dgv = App.Field<DataGridView>(ct, "m_dgvListVoies");
+				Func<string, bool> shows = unit => dgv.RowCount == 1 && unit.Equals(dgv[2, 0].Value) && g.Plots[0].HistoryCount > 0;
+				app.WaitFor(() => shows("°C"), "curve of Four");
+				// The channel info of Cuve comes once Debit replaced it
+				Server.Signal(s.Server.Id, "STOP");
+				Replace(ct, "Cuve");
+				Replace(ct, "Debit");
+				Server.Signal(s.Server.Id, "CONT");
+				app.WaitFor(() => shows("m3/h"), "curve of Debit");
+				// The points of Debit come once no curve is left
+				Server.Signal(s.Server.Id, "STOP");
+				app.Call(ct, "timerRefresh_Tick", null, EventArgs.Empty);
+				Replace(ct, null);
+				Server.Signal(s.Server.Id, "CONT");
+				Replace(ct, "Four");
+				app.WaitFor(() => shows("°C"), "curve of Four again");
+			}
+		}
+
 		[Fact]
 		public void LogPagesMoveWithButtonsAndKeysAndStopAtBothEnds()
 		{
@@ -188,6 +242,10 @@ namespace VisulogWeb.Tests
 				s.Show("tsb_journaux");
 				CtrlJournaux j = app.Page<CtrlJournaux>("m_ctrlJournaux");
 				app.WaitFor(() => App.Field<Hashtable>(j, "m_HTableJournauxDispo").Count == 2, "log list");
+				Action<Keys> key = k => app.Call(j, "ProcessCmdKey", new Message(), k);
+				// No log chosen yet: the keys ask for no page
+				key(Keys.End);
+				key(Keys.Home);
 				app.Dialog = f =>
 				{
 					ListBox l = App.Field<ListBox>(f, "m_listJournauxDispo");
@@ -202,9 +260,9 @@ namespace VisulogWeb.Tests
 				Assert.True(pages >= 2);
 				Action<int, int> shows = (first, p) => app.WaitFor(() => dgv.RowCount > 0 && ("Evenement " + first).Equals(dgv[1, 0].Value)
 					&& ("Evenement " + Math.Min(30, first + n - 1)).Equals(dgv[1, dgv.RowCount - 1].Value) && page.Text == string.Format(ResourceGlobal.IDS_PAGE_EN_COURS, p, pages), "page from " + first);
-				Action<Keys> key = k => app.Call(j, "ProcessCmdKey", new Message(), k);
-				// A chosen log opens on its last page; nothing after it
+				// A chosen log opens on its last page (after the replies to any request sent before); nothing after it
 				shows(31 - n, pages);
+				Assert.Empty(app.LastMessages());
 				key(Keys.PageDown);
 				Assert.Equal(30 - n, app.Ui(() => App.Field<int>(j, "m_iPremierEnreg")));
 				key(Keys.Home);
