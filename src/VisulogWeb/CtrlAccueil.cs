@@ -329,7 +329,10 @@ namespace VisulogWeb
 							{
 								ms.Write(picRawData, 0, usRawSize);
 								ms.Seek(0, SeekOrigin.Begin);
-								Program.btImageLogo = new Bitmap(ms);
+								// A bitmap read from a stream needs that stream as long as it lives:
+								// the logo kept is a copy.
+								using (Bitmap bmpStream = new Bitmap(ms))
+									Program.btImageLogo = new Bitmap(bmpStream);
 							}
 						}
 						catch (Exception)

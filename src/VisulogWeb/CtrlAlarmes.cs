@@ -165,6 +165,7 @@ namespace VisulogWeb
                         Protocol.PackMsgVerifPassword(out MsgCmdSend, strPassword);
                         Protocol.SendMessage(ref MsgCmdSend, myVisulog);
                     }
+                    myFormVerifPasswd.Dispose();
                 }
                 else
                 {

@@ -115,7 +115,7 @@ namespace VisulogWeb
             // 
             resources.ApplyResources(this.m_nudPort, "m_nudPort");
             this.m_nudPort.Maximum = new decimal(new int[] {
-            65532,
+            65535,
             0,
             0,
             0});

@@ -260,6 +260,7 @@ namespace VisulogWeb
 					Protocol.PackMsgVerifPassword(out aMsgSnd, sPassword);
 					Protocol.SendMessage(ref aMsgSnd, myVisulog);
 				}
+				formVerifPasswd.Dispose();
 			}else
 			{
 				SetConfigVoie();

@@ -252,6 +252,7 @@ namespace VisulogWeb
                 
                 InitDisplay(); // Creation et affichage initial du tableau
             }
+            myFormSelecVoies.Dispose();
 
             if (m_ListVoiesSelec.Count != 0)
             {

@@ -73,6 +73,9 @@ namespace VisulogWeb
 
 		public int GetIdFichierSelec()
 		{
+			// No file chosen: id 0, as GetNomFichierSelec gives ""
+			if (m_szNomFichierSelec == "")
+				return 0;
 
 			IDictionaryEnumerator myEnumerator = m_HTableFichiersDispo.GetEnumerator();
 			String[] szTab;

@@ -57,6 +57,9 @@ namespace VisulogWeb
 		/// </summary>
 		public int GetIdJournalSelec()
 		{
+            // No log chosen: id 0, as GetNomJournalSelec gives ""
+            if (m_szNomJournalSelec == "")
+                return 0;
             IDictionaryEnumerator enumHTableJouxDispo = m_HTableJournauxDispo.GetEnumerator();
             while (enumHTableJouxDispo.MoveNext())
             {

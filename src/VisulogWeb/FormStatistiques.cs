@@ -231,6 +231,7 @@ namespace VisulogWeb
         ev.Graphics.DrawString(m_sTexteStat.Split('\n')[i], pi.ftBodyFont, System.Drawing.Brushes.Black, xPos, yPos, format);
         yPos += pi.fBodyLineHeight;
       }
+      format.Dispose();
     }
     /// <summary>
     /// Copies the date line, then every text line except empty ones and those starting with '-',

@@ -1354,6 +1354,7 @@ namespace VisulogWeb
                     AboutBox boxAbout = new AboutBox();
                     // Shown modally, so the main window is blocked until the box is closed.
                     boxAbout.ShowDialog();
+                    boxAbout.Dispose();
                 }
             }
             // pass along all messages to parent
