@@ -128,8 +128,7 @@ namespace VisulogWeb.Tests
 
 				// The names saved with the choice come back when the file is chosen again
 				Program.FResultatsToRestore = true;
-				ChooseFile(s, p, 0);
-				Assert.Empty(Voies(p));
+				Assert.Empty(s.App.Ui(() => { ChooseFile(s, p, 0); return Voies(p); }));
 				WaitPoints(s, p, 0, 499);
 				Assert.Equal(new[] { "Four", "Rampe" }, Voies(p).Select(x => x.sName));
 				NoException(s);
