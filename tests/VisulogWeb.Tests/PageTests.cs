@@ -12,7 +12,7 @@ using Xunit;
 namespace VisulogWeb.Tests
 {
 	/// <summary>
-	/// Current values, trend curves, logs, alarms and channel limits (jobs 5, 6, 7, 9 and 10).
+	/// Current values, trend curves, logs, alarms and channel limits.
 	/// </summary>
 	public class PageTests : IDisposable
 	{

@@ -14,7 +14,7 @@ using Xunit;
 namespace VisulogWeb.Tests
 {
 	/// <summary>
-	/// Connect, log in, home, options, sign out and server loss, close (jobs 2 to 4 and 11 to 14).
+	/// Connect, log in, home, options, sign out and server loss, close.
 	/// </summary>
 	public class SessionTests
 	{
