@@ -471,13 +471,13 @@ namespace ReseauTCP
             _iIdVx = IPAddress.HostToNetworkOrder(_iIdVx);
 
             //-- Convert time_t en format reseau
-            byte[] byTime = System.BitConverter.GetBytes((Double)_dbDateDebut);
+            byte[] byTime = System.BitConverter.GetBytes(_dbDateDebut);
             if (System.BitConverter.IsLittleEndian)
                 Array.Reverse(byTime);
 
 
             //-- Convert time_t en format reseau
-            byte[] byTime2 = System.BitConverter.GetBytes((Double)_dbDateFin);
+            byte[] byTime2 = System.BitConverter.GetBytes(_dbDateFin);
             if (System.BitConverter.IsLittleEndian)
                 Array.Reverse(byTime2);
 
@@ -574,12 +574,12 @@ namespace ReseauTCP
             //4=etat de l'alarme (1 bytes)
             //A 5, pour chaque limite (4 fois) : valeur, hysteresis, et delay en chaine de caractere (terminaison nulle)
             int nbByte = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Program.NB_LIM_PER_CHAN; i++)
                 nbByte += _sLValue[i].Length + 1 + _sLHysto[i].Length + 1 + _sLDelay[i].Length + 1;
             // These are the four direction bytes, one per limit. They must be counted here so that
             // the size matches the writes in the loop below.
             if (Program.VisulogProtoVers >= 3)
-                nbByte += 4;
+                nbByte += Program.NB_LIM_PER_CHAN;
             PackHeader(out byHeader, (byte)eCMD.VX_WRITE_ETAT, 0, 5 + nbByte); //0x10)
 
             // 4 + 1 + nbByte equals the 5 + nbByte declared in the header.
@@ -596,7 +596,7 @@ namespace ReseauTCP
 
             _byBufferToSend[iPos++] = _byEtatLimVx;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Program.NB_LIM_PER_CHAN; i++)
             {
                 Array.Copy(Encoding.Default.GetBytes(_sLValue[i]), 0, _byBufferToSend, iPos, _sLValue[i].Length);
                 iPos += _sLValue[i].Length;
@@ -675,7 +675,7 @@ namespace ReseauTCP
             _nPts = IPAddress.HostToNetworkOrder(_nPts);
 
             //-- Convert time_t en format reseau
-            byte[] byBufferTime = System.BitConverter.GetBytes((Double)_dbDate);   //net=t, time=t(meme type) local=__time64_t
+            byte[] byBufferTime = System.BitConverter.GetBytes(_dbDate);   //net=t, time=t(meme type) local=__time64_t
             if (System.BitConverter.IsLittleEndian)
                 Array.Reverse(byBufferTime);
 
@@ -738,7 +738,7 @@ namespace ReseauTCP
             _nPts = IPAddress.HostToNetworkOrder(_nPts);
 
             //-- Convert time_t en format reseau
-            byte[] byBufferTime = System.BitConverter.GetBytes((Double)_dbDate);   //net=t, time=t(meme type) local=__time64_t
+            byte[] byBufferTime = System.BitConverter.GetBytes(_dbDate);   //net=t, time=t(meme type) local=__time64_t
             if (System.BitConverter.IsLittleEndian)
                 Array.Reverse(byBufferTime);
 

@@ -164,7 +164,7 @@ namespace ReseauTCP
             Boolean bRet = false;     // Retour fonction
 
             // Retour si non connecté, sauf pour le message de fermeture du thread d'envoi
-            if (!this.IsConnected() && _byBuffer[0] != 0xFF)
+            if (!this.IsConnected() && _byBuffer[0] != (byte)Protocol.eCMD.EXIT_NETWORK_THREAD)
                 return false;
 
             // Ajout seulement si il reste de la place dans la file d'envoi (test et ajout sous le mutex)
@@ -205,7 +205,7 @@ namespace ReseauTCP
         {
             while (true)
             {
-                byte byCommande = 0x18;    // Valeur invalide
+                byte byCommande = (byte)Protocol.eCMD.OUT_OF_RANGE;    // Valeur invalide
 
                 // Attente signalisation message à l'envoi
                 m_sendSema.WaitOne();
@@ -216,7 +216,7 @@ namespace ReseauTCP
                 m_sendMut.ReleaseMutex();
 
                 // Test si c'est un message de fermeture
-                if (sMessage.byBuffer[0] == 0xFF)
+                if (sMessage.byBuffer[0] == (byte)Protocol.eCMD.EXIT_NETWORK_THREAD)
                 {
                     this.Close();
                     return;
@@ -239,7 +239,7 @@ namespace ReseauTCP
                     // Attente réception réponse
                     byte[] byReceiveBuffer = new byte[8];
                     byte byAcquittement;
-                    Int16 shVFSerial;
+                    Int16 shNbElt;
 
                     try
                     {
@@ -249,7 +249,7 @@ namespace ReseauTCP
                         // Décodage réponse
                         byCommande = byReceiveBuffer[0];
                         byAcquittement = byReceiveBuffer[1];
-                        shVFSerial = (Int16)(byReceiveBuffer[2] * 256 + byReceiveBuffer[3]);
+                        shNbElt = (Int16)(byReceiveBuffer[2] * 256 + byReceiveBuffer[3]);
                     }
                     catch (Exception e)
                     {
@@ -258,7 +258,7 @@ namespace ReseauTCP
                         m_evtReceive.Evt_DeconnexionServeur();
                         continue;
                     }
-                    int iReceiveBufferSize = (int)(byReceiveBuffer[4] * 256 * 256 * 256 + byReceiveBuffer[5] * 256 * 256 + byReceiveBuffer[6] * 256 + byReceiveBuffer[7]);
+                    int iReceiveBufferSize = byReceiveBuffer[4] * 256 * 256 * 256 + byReceiveBuffer[5] * 256 * 256 + byReceiveBuffer[6] * 256 + byReceiveBuffer[7];
                     if (iReceiveBufferSize < 0)
                     {
                         // Taille invalide : déconnexion
@@ -307,77 +307,77 @@ namespace ReseauTCP
 
                     switch (byCommande)
                     {
-                        case 0x00:
-                            m_evtReceive.Evt_CmdAuthent(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.AUTHENT:
+                            m_evtReceive.Evt_CmdAuthent(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x01:
-                            m_evtReceive.Evt_CmdVxDispo(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VX_DISPO:
+                            m_evtReceive.Evt_CmdVxDispo(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x03:
-                            m_evtReceive.Evt_CmdConfNom(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.CONF_NOM:
+                            m_evtReceive.Evt_CmdConfNom(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x02:
-                            m_evtReceive.Evt_CmdVxValCourantes(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VX_VAL_COURANTES:
+                            m_evtReceive.Evt_CmdVxValCourantes(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x04:
-                            m_evtReceive.Evt_CmdVxListeAlarmes(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VX_LISTE_ALARMES:
+                            m_evtReceive.Evt_CmdVxListeAlarmes(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x06:
-                            m_evtReceive.Evt_CmdJournDispo(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.JOURN_DISPO:
+                            m_evtReceive.Evt_CmdJournDispo(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x07:
-                            m_evtReceive.Evt_CmdJournVal(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.JOURN_VAL:
+                            m_evtReceive.Evt_CmdJournVal(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x08:
-                            m_evtReceive.Evt_CmdJournNbEnreg(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.JOURN_NB_ENREG:
+                            m_evtReceive.Evt_CmdJournNbEnreg(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x09:
-                            m_evtReceive.Evt_CmdFichierResDispo(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_DISPO:
+                            m_evtReceive.Evt_CmdFichierResDispo(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0A:
-                            m_evtReceive.Evt_CmdFichierResVx(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_VX:
+                            m_evtReceive.Evt_CmdFichierResVx(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0B:
-                            m_evtReceive.Evt_CmdFichierResStat(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_STAT:
+                            m_evtReceive.Evt_CmdFichierResStat(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x05:
-                            m_evtReceive.Evt_CmdAcquitAlarmes(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.ACQUIT_ALARMES:
+                            m_evtReceive.Evt_CmdAcquitAlarmes(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0F:
-                            m_evtReceive.Evt_CmdVxReadEtat(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VX_READ_ETAT:
+                            m_evtReceive.Evt_CmdVxReadEtat(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x10:
-                            m_evtReceive.Evt_CmdVxWriteEtat(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VX_WRITE_ETAT:
+                            m_evtReceive.Evt_CmdVxWriteEtat(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0C:
-                            m_evtReceive.Evt_CmdVxInfo(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_VX_INFO:
+                            m_evtReceive.Evt_CmdVxInfo(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0D:
-                            m_evtReceive.Evt_CmdFichierResDate(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_DATE:
+                            m_evtReceive.Evt_CmdFichierResDate(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x0E:
-                            m_evtReceive.Evt_CmdFichierResVxPlot(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_VX_PLOT:
+                            m_evtReceive.Evt_CmdFichierResVxPlot(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x11:
-                            m_evtReceive.Evt_CmdCTendanceVxPlot(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.CTENDANCE_VX_PLOT:
+                            m_evtReceive.Evt_CmdCTendanceVxPlot(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x12:
-                            m_evtReceive.Evt_CmdInfosManageUser(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.INFOS_DROITS_USER:
+                            m_evtReceive.Evt_CmdInfosManageUser(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x13:
-                            m_evtReceive.Evt_CmdVerifPassword(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.VERIF_PASSWORD:
+                            m_evtReceive.Evt_CmdVerifPassword(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x14:
-                            m_evtReceive.Evt_CmdFichierResultMeasByDat(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.FICHIER_RES_BY_DATE:
+                            m_evtReceive.Evt_CmdFichierResultMeasByDat(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x15:
-                            m_evtReceive.Evt_CmdProtocolVersion(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.PROTOCOL_VERSION:
+                            m_evtReceive.Evt_CmdProtocolVersion(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x16:
-                            m_evtReceive.Evt_CmdPrintingParameters(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.PRINTING_PARAM:
+                            m_evtReceive.Evt_CmdPrintingParameters(byData, shNbElt, byAcquittement);
                             break;
-                        case 0x17:
-                            m_evtReceive.Evt_CmdChangePassword(byData, shVFSerial, byAcquittement);
+                        case (byte)Protocol.eCMD.CHANGE_PASSWORD:
+                            m_evtReceive.Evt_CmdChangePassword(byData, shNbElt, byAcquittement);
                             break;
                     }
 
