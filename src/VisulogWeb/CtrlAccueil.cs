@@ -354,7 +354,7 @@ namespace VisulogWeb
 			// The channel menu is disabled and the view switched before the modal message box
 			// blocks.
 			myiEvtMenu.EnableChannelMenu(false);
-			myiEvtMenu.SwitchTo(0);		
+			myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);		
 			MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"),m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"),MessageBoxButtons.OK,MessageBoxIcon.Error);
 		}
 

@@ -496,7 +496,7 @@ namespace VisulogWeb
             //Désactiver le menu "voie"
             myiEvtMenu.EnableChannelMenu(false);
             //Passager en page d'accueil
-            myiEvtMenu.SwitchTo(0);
+            myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);
             MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"), m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 

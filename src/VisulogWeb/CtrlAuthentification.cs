@@ -373,7 +373,7 @@ namespace VisulogWeb
                 }
                 myiEvtMenu.EnableChannelMenu(true);
                 Program.JustConnected = true;
-                myiEvtMenu.SwitchTo(1);
+                myiEvtMenu.SwitchTo((int)ePanel.ACCUEIL);
             }
             else
             {
@@ -489,7 +489,7 @@ namespace VisulogWeb
                 {
                     myiEvtMenu.EnableChannelMenu(true);
                     Program.JustConnected = true;
-                    myiEvtMenu.SwitchTo(1);
+                    myiEvtMenu.SwitchTo((int)ePanel.ACCUEIL);
                 }
                 // Profile non connecte
                 else

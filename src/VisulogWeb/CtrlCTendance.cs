@@ -906,7 +906,7 @@ namespace VisulogWeb
         private void TraitementDeconnexionSrv()
         {
             myiEvtMenu.EnableChannelMenu(false);
-            myiEvtMenu.SwitchTo(0);
+            myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);
 
             System.Windows.Forms.MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"),
                 m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"),

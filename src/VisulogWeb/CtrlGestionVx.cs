@@ -625,7 +625,7 @@ namespace VisulogWeb
 			// The menu is disabled and the view switched before the modal box appears, so the user
 			// cannot act on the lost connection while the message is open.
 			myiEvtMenu.EnableChannelMenu(false);
-			myiEvtMenu.SwitchTo(0);
+			myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);
 
 			MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"),
 				m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"),

@@ -694,7 +694,7 @@ namespace VisulogWeb
             // The menu changes are made before MessageBox.Show, which blocks until the user closes
             // it.
             myiEvtMenu.EnableChannelMenu(false);
-            myiEvtMenu.SwitchTo(0);
+            myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);
             MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"), m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion Fin de la reponse

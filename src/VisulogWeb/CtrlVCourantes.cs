@@ -463,7 +463,7 @@ namespace VisulogWeb
         {
             // SetiEvtMenu must have been called before a disconnection can arrive here.
             myiEvtMenu.EnableChannelMenu(false);
-            myiEvtMenu.SwitchTo(0);
+            myiEvtMenu.SwitchTo((int)ePanel.AUTHENTIFICATION);
             MessageBox.Show(m_resourceFile.GetString("IDS_DECONNEXION_ERR"), m_resourceFile.GetString("IDS_DECONNEXION_CAPTION_ERR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
         }

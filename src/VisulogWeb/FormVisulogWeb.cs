@@ -1158,37 +1158,37 @@ namespace VisulogWeb
 
         private void tsb_accueil_Click( object sender, EventArgs e )
         {
-            SwitchTo( 1 );
+            SwitchTo( (int)ePanel.ACCUEIL );
         }
 
         private void tsb_vCourantes_Click( object sender, EventArgs e )
         {
-            SwitchTo( 2 );
+            SwitchTo( (int)ePanel.VOIES_COURANTES );
         }
 
         private void tsb_cTendance_Click( object sender, EventArgs e )
         {
-            SwitchTo( 3 );
+            SwitchTo( (int)ePanel.COURBES_TENDANCE );
         }
 
         private void tsb_journaux_Click( object sender, EventArgs e )
         {
-            SwitchTo( 4 );
+            SwitchTo( (int)ePanel.JOURNAUX );
         }
 
         private void tsb_fResultats_Click( object sender, EventArgs e )
         {
-            SwitchTo( 5 );
+            SwitchTo( (int)ePanel.FICHIERS_RESULTATS );
         }
 
         private void tsb_alarmes_Click( object sender, EventArgs e )
         {
-            SwitchTo( 6 );
+            SwitchTo( (int)ePanel.ALARMES );
         }
         
         private void tsb_gestionVx_Click( object sender, EventArgs e )
         {
-            SwitchTo( 7 );
+            SwitchTo( (int)ePanel.GESTION_VOIES );
         }
         
         private void tsb_authentification_Click( object sender, EventArgs e )
@@ -1199,7 +1199,7 @@ namespace VisulogWeb
             
             LockMenuSwitch( false );
 
-            SwitchTo( 0 );
+            SwitchTo( (int)ePanel.AUTHENTIFICATION );
             // Disables every page button and puts each page control back to its default state, so
             // the next user starts fresh.
             EnableChannelMenu( false );
@@ -1221,7 +1221,7 @@ namespace VisulogWeb
 
         private void tsb_options_Click( object sender, EventArgs e )
         {
-            SwitchTo( 8 );
+            SwitchTo( (int)ePanel.OPTIONS );
         }
         #endregion
 
@@ -1234,41 +1234,41 @@ namespace VisulogWeb
         {
             if( !m_bLockSwitchTo )
             {
-                m_ctrlAuthentification.Visible = ( iChannel == 0 ) ? true : false;
-                tsb_authentification.Checked = ( iChannel == 0 ) ? true : false;
-                panelAuthentification.Visible = ( iChannel == 0 ) ? true : false;
+                m_ctrlAuthentification.Visible = ( iChannel == (int)ePanel.AUTHENTIFICATION ) ? true : false;
+                tsb_authentification.Checked = ( iChannel == (int)ePanel.AUTHENTIFICATION ) ? true : false;
+                panelAuthentification.Visible = ( iChannel == (int)ePanel.AUTHENTIFICATION ) ? true : false;
 
-                m_ctrlAccueil.Visible = ( iChannel == 1 ) ? true : false;
-                tsb_accueil.Checked = ( iChannel == 1 ) ? true : false;
-                panelAccueil.Visible = ( iChannel == 1 ) ? true : false;
+                m_ctrlAccueil.Visible = ( iChannel == (int)ePanel.ACCUEIL ) ? true : false;
+                tsb_accueil.Checked = ( iChannel == (int)ePanel.ACCUEIL ) ? true : false;
+                panelAccueil.Visible = ( iChannel == (int)ePanel.ACCUEIL ) ? true : false;
 
-                m_ctrlVCourantes.Visible = ( iChannel == 2 ) ? true : false;
-                tsb_vCourantes.Checked = ( iChannel == 2 ) ? true : false;
-                panelVCourantes.Visible = ( iChannel == 2 ) ? true : false;
+                m_ctrlVCourantes.Visible = ( iChannel == (int)ePanel.VOIES_COURANTES ) ? true : false;
+                tsb_vCourantes.Checked = ( iChannel == (int)ePanel.VOIES_COURANTES ) ? true : false;
+                panelVCourantes.Visible = ( iChannel == (int)ePanel.VOIES_COURANTES ) ? true : false;
 
-                m_ctrlJournaux.Visible = ( iChannel == 4 ) ? true : false;
-                tsb_journaux.Checked = ( iChannel == 4 ) ? true : false;
-                panelJournaux.Visible = ( iChannel == 4 ) ? true : false;
+                m_ctrlJournaux.Visible = ( iChannel == (int)ePanel.JOURNAUX ) ? true : false;
+                tsb_journaux.Checked = ( iChannel == (int)ePanel.JOURNAUX ) ? true : false;
+                panelJournaux.Visible = ( iChannel == (int)ePanel.JOURNAUX ) ? true : false;
 
-                m_ctrlCTendance.Visible = ( iChannel == 3 ) ? true : false;
-                tsb_cTendance.Checked = ( iChannel == 3 ) ? true : false;
-                panelCTendance.Visible = ( iChannel == 3 ) ? true : false;
+                m_ctrlCTendance.Visible = ( iChannel == (int)ePanel.COURBES_TENDANCE ) ? true : false;
+                tsb_cTendance.Checked = ( iChannel == (int)ePanel.COURBES_TENDANCE ) ? true : false;
+                panelCTendance.Visible = ( iChannel == (int)ePanel.COURBES_TENDANCE ) ? true : false;
 
-                m_ctrlFResultats.Visible = ( iChannel == 5 ) ? true : false;
-                tsb_fResultats.Checked = ( iChannel == 5 ) ? true : false;
-                panelFResultats.Visible = ( iChannel == 5 ) ? true : false;
+                m_ctrlFResultats.Visible = ( iChannel == (int)ePanel.FICHIERS_RESULTATS ) ? true : false;
+                tsb_fResultats.Checked = ( iChannel == (int)ePanel.FICHIERS_RESULTATS ) ? true : false;
+                panelFResultats.Visible = ( iChannel == (int)ePanel.FICHIERS_RESULTATS ) ? true : false;
 
-                m_ctrlAlarmes.Visible = ( iChannel == 6 ) ? true : false;
-                tsb_alarmes.Checked = ( iChannel == 6 ) ? true : false;
-                panelAlarmes.Visible = ( iChannel == 6 ) ? true : false;
+                m_ctrlAlarmes.Visible = ( iChannel == (int)ePanel.ALARMES ) ? true : false;
+                tsb_alarmes.Checked = ( iChannel == (int)ePanel.ALARMES ) ? true : false;
+                panelAlarmes.Visible = ( iChannel == (int)ePanel.ALARMES ) ? true : false;
 
-                m_ctrlGestionVx.Visible = ( iChannel == 7 ) ? true : false;
-                tsb_gestionVx.Checked = ( iChannel == 7 ) ? true : false;
-                panelGestionVx.Visible = ( iChannel == 7 ) ? true : false;
+                m_ctrlGestionVx.Visible = ( iChannel == (int)ePanel.GESTION_VOIES ) ? true : false;
+                tsb_gestionVx.Checked = ( iChannel == (int)ePanel.GESTION_VOIES ) ? true : false;
+                panelGestionVx.Visible = ( iChannel == (int)ePanel.GESTION_VOIES ) ? true : false;
 
-                m_ctrlOptions.Visible = ( iChannel == 8 ) ? true : false;
-                tsb_options.Checked = ( iChannel == 8 ) ? true : false;
-                panelOptions.Visible = ( iChannel == 8 ) ? true : false;
+                m_ctrlOptions.Visible = ( iChannel == (int)ePanel.OPTIONS ) ? true : false;
+                tsb_options.Checked = ( iChannel == (int)ePanel.OPTIONS ) ? true : false;
+                panelOptions.Visible = ( iChannel == (int)ePanel.OPTIONS ) ? true : false;
             }
         }
 
