@@ -191,33 +191,33 @@ namespace VisulogWeb
 					// every later field.
 					ReseauTCP.Protocol.ReadInteger (_aMsgRcv,ref idx);
 					Byte state = ReseauTCP.Protocol.ReadByte (_aMsgRcv,ref idx);
-					String name = ReseauTCP.Protocol.ReadString (_aMsgRcv,ref idx);
-					String unit = ReseauTCP.Protocol.ReadString (_aMsgRcv,ref idx);
+					String strDate = ReseauTCP.Protocol.ReadString (_aMsgRcv,ref idx);
+					String strNomVoie = ReseauTCP.Protocol.ReadString (_aMsgRcv,ref idx);
 					// Rows are created in order from index 0, which works because DefaultCtrlState
 					// cleared the grid before the request.
 					m_dgvListeAlarmes.Rows.Add();
 					// Cells are filled by column index, not display position, so the designer's
 					// column order must stay as it is.
-					m_dgvListeAlarmes [0, x].Value = name;
-					m_dgvListeAlarmes [1, x].Value = unit;
+					m_dgvListeAlarmes [(int)eCol.DATE, x].Value = strDate;
+					m_dgvListeAlarmes [(int)eCol.NOM, x].Value = strNomVoie;
 					DataGridViewImageCell imageCell = new DataGridViewImageCell();
-					imageCell = (DataGridViewImageCell)m_dgvListeAlarmes [2, x];				
+					imageCell = (DataGridViewImageCell)m_dgvListeAlarmes [(int)eCol.ETAT, x];				
 					// A state outside 0 to 7 leaves the cell without an image.
-					imageCell.Value = ((int)state < m_aImgList.Length) ? m_aImgList [(int)state] : null;
+					imageCell.Value = (state < m_aImgList.Length) ? m_aImgList [state] : null;
 				}
 				// nbVx is the server's total and _shNbElt the number of records sent; for example
 				// 12 and 9 give nine rows plus a summary row at index 9.
 				if (_shNbElt < nbVx)
 				{
 					m_dgvListeAlarmes.Rows.Add();
-					m_dgvListeAlarmes [0, _shNbElt].Value = m_resourceFile.GetString("IDS_LAST_ROW_NAME");
-					m_dgvListeAlarmes [1, _shNbElt].Value = "";
+					m_dgvListeAlarmes [(int)eCol.DATE, _shNbElt].Value = m_resourceFile.GetString("IDS_LAST_ROW_NAME");
+					m_dgvListeAlarmes [(int)eCol.NOM, _shNbElt].Value = "";
 					DataGridViewImageCell imageCell = new DataGridViewImageCell();
-					imageCell = (DataGridViewImageCell)m_dgvListeAlarmes [2, _shNbElt];				
+					imageCell = (DataGridViewImageCell)m_dgvListeAlarmes [(int)eCol.ETAT, _shNbElt];				
 					imageCell.Value = m_aImgList [7];									
 				}
 				// Mono sizes the date column when a row is added, not when its values are set
-				m_dgvListeAlarmes.AutoResizeColumn(0);
+				m_dgvListeAlarmes.AutoResizeColumn((int)eCol.DATE);
 			}
 			else
 			{
