@@ -101,7 +101,7 @@ namespace VisulogWeb
                     bAuMoinsUneVoieSelectionnee = true;
                     int iCurrentVoie = Convert.ToInt32(m_dgvListeAlarmes.Rows[ni_boucle].HeaderCell.Value);
                     DataGridViewImageCell dgvCurrentAlrmLevel = new DataGridViewImageCell();
-                    dgvCurrentAlrmLevel = (DataGridViewImageCell)m_dgvListeAlarmes[2, ni_boucle];
+                    dgvCurrentAlrmLevel = (DataGridViewImageCell)m_dgvListeAlarmes[(int)eCol.ETAT, ni_boucle];
                     int wCurrentAlrmLevel;
                     for (wCurrentAlrmLevel = 0; wCurrentAlrmLevel < m_aImgList.Length; wCurrentAlrmLevel++)
                     {
@@ -139,17 +139,17 @@ namespace VisulogWeb
         private void m_btAcquitter_Click(object sender, EventArgs e)
         {
             byte[] MsgCmdSend;
-            bool bAInsrireUneVoieSelectionnee = false;
+            bool bAuMoinsUneVoieSelectionnee = false;
             //Parcours tous les éléments cochés
             for (int ni_boucle = 0; ni_boucle < m_dgvListeAlarmes.RowCount; ni_boucle++)
             {
                 if (Convert.ToBoolean(m_dgvListeAlarmes[(int)eCol.ACQUIT, ni_boucle].Value) == true)
                 {
-                    bAInsrireUneVoieSelectionnee = true;
+                    bAuMoinsUneVoieSelectionnee = true;
                 }
             }
 
-            if (bAInsrireUneVoieSelectionnee == true)
+            if (bAuMoinsUneVoieSelectionnee == true)
             {
                 // m_FormVisulogWeb must have been set through SetRefFormVisulogWeb before the
                 // button is used.
@@ -332,20 +332,19 @@ namespace VisulogWeb
             if (_byFlagErr == 0)
             {
                 bool bPremierAppel = true;
-                int wMsgRcvIndex;
+                int iLigne;
                 //On sauvegarde la liste actuelle
                 strAlarme[] HistoAlarmeSensor = new strAlarme[m_dgvListeAlarmes.Rows.Count];
                 //On initialise la liste pour effacer tout ce qui l'est retourné par le serveur
                 if (m_dgvListeAlarmes.Rows.Count != 0)
                 {
-                    for (wMsgRcvIndex = 0; wMsgRcvIndex < m_dgvListeAlarmes.Rows.Count; wMsgRcvIndex++)
+                    for (iLigne = 0; iLigne < m_dgvListeAlarmes.Rows.Count; iLigne++)
                     {
-                        HistoAlarmeSensor[wMsgRcvIndex].bPresent = false;
+                        HistoAlarmeSensor[iLigne].bPresent = false;
                         // The channel id lives in the hidden row header, stored as its text when the
                         // row is added.
-                        HistoAlarmeSensor[wMsgRcvIndex].iIdVoie = Convert.ToInt32(m_dgvListeAlarmes.Rows[wMsgRcvIndex].HeaderCell.Value);
-                        // Column 2 is eCol.ETAT.
-                        HistoAlarmeSensor[wMsgRcvIndex].dgvImageEtat = (DataGridViewImageCell)m_dgvListeAlarmes[2, wMsgRcvIndex];
+                        HistoAlarmeSensor[iLigne].iIdVoie = Convert.ToInt32(m_dgvListeAlarmes.Rows[iLigne].HeaderCell.Value);
+                        HistoAlarmeSensor[iLigne].dgvImageEtat = (DataGridViewImageCell)m_dgvListeAlarmes[(int)eCol.ETAT, iLigne];
                     }
                     bPremierAppel = false;
                 }
@@ -394,7 +393,7 @@ namespace VisulogWeb
                                 {
                                     // Every row with this channel and image gets the new date, not
                                     // only the first one.
-                                    if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[indice].HeaderCell.Value) == nidVoie) && (m_dgvListeAlarmes[2, indice].Value == m_aImgList[byIndexEtat]))
+                                    if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[indice].HeaderCell.Value) == nidVoie) && (m_dgvListeAlarmes[(int)eCol.ETAT, indice].Value == m_aImgList[byIndexEtat]))
                                     {
                                         m_dgvListeAlarmes[(int)eCol.DATE, indice].Value = strDate;
                                     }
@@ -439,7 +438,7 @@ namespace VisulogWeb
                         {
                             for (int jIndice = 0; jIndice < m_dgvListeAlarmes.Rows.Count; jIndice++)
                             {
-                                if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[jIndice].HeaderCell.Value) == HistoAlarmeSensor[iIndice].iIdVoie) && (HistoAlarmeSensor[iIndice].dgvImageEtat == (DataGridViewImageCell)m_dgvListeAlarmes[2, jIndice]))
+                                if ((Convert.ToInt32(m_dgvListeAlarmes.Rows[jIndice].HeaderCell.Value) == HistoAlarmeSensor[iIndice].iIdVoie) && (HistoAlarmeSensor[iIndice].dgvImageEtat == m_dgvListeAlarmes[(int)eCol.ETAT, jIndice]))
                                 {
                                     m_dgvListeAlarmes.Rows.RemoveAt(jIndice);
                                 }
