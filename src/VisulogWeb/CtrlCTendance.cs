@@ -398,8 +398,7 @@ namespace VisulogWeb
             yAxis2.Mode = AxisMode.Fixed;
             yAxis1.Mode = AxisMode.AutoScaleLoose;
             yAxis2.Mode = AxisMode.AutoScaleLoose;
-            GraphInteractionModes saveInteraction = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY;
-            m_sgCTendance.InteractionMode = saveInteraction;
+            m_sgCTendance.InteractionMode = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY;
 
         }
 
@@ -432,8 +431,7 @@ namespace VisulogWeb
                 yAxis2.Mode = AxisMode.Fixed;
             }
             // Manual mode also enables zoom around a point.
-            GraphInteractionModes saveInteraction = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY | GraphInteractionModes.ZoomAroundPoint;
-            m_sgCTendance.InteractionMode = saveInteraction;
+            m_sgCTendance.InteractionMode = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY | GraphInteractionModes.ZoomAroundPoint;
         }
 
         private void MasquerLaLegendeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -482,7 +480,7 @@ namespace VisulogWeb
                 // Column 1 is the scale column. The stored scale skips a reselection of the same
                 // value. The plot is then moved to the other axis rather than to a named one,
                 // which works only because there are exactly two scales.
-                if (m_dgvListVoies[1, i].Selected && m_aPropVoies[i].szEchelleActuelle != szEchelle)
+                if (m_dgvListVoies[(int)eCol.ECHELLE, i].Selected && m_aPropVoies[i].szEchelleActuelle != szEchelle)
                 {
                     m_aPropVoies[i].szEchelleActuelle = szEchelle;
 
@@ -529,18 +527,18 @@ namespace VisulogWeb
         private void m_dgvListVoies_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A click on the column header (row -1) toggles nothing
-            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+            if (e.ColumnIndex == (int)eCol.VISIBLE && e.RowIndex >= 0)
             {
                 // Gestion visibilté des courbes
-                if ((bool)m_dgvListVoies[0, e.RowIndex].Value == true)
+                if ((bool)m_dgvListVoies[(int)eCol.VISIBLE, e.RowIndex].Value == true)
                 {
                     m_sgCTendance.Plots[e.RowIndex].Visible = m_aPropVoies[e.RowIndex].bVisible = false;
-                    m_dgvListVoies[0, e.RowIndex].Value = false;
+                    m_dgvListVoies[(int)eCol.VISIBLE, e.RowIndex].Value = false;
                 }
                 else
                 {
                     m_sgCTendance.Plots[e.RowIndex].Visible = m_aPropVoies[e.RowIndex].bVisible = true;
-                    m_dgvListVoies[0, e.RowIndex].Value = true;
+                    m_dgvListVoies[(int)eCol.VISIBLE, e.RowIndex].Value = true;
                 }
             }
         }
@@ -707,7 +705,7 @@ namespace VisulogWeb
 
                 // Each element is a date as an OLE Automation double, followed by a value as a
                 // double.
-                for (short iAlarm = 0; iAlarm < _shNbElt; iAlarm++)
+                for (short i = 0; i < _shNbElt; i++)
                 {
                     DateTime myDateTime = DateTime.FromOADate(ReseauTCP.Protocol.ReadDouble(_aMsgRcv, ref iPos));
                     // The date is converted to the graph's double form so it matches the DateTime
