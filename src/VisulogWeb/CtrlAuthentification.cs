@@ -91,7 +91,7 @@ namespace VisulogWeb
                 m_tbURL.Text = Properties.Settings.Default.nomMachine;
             }
             // NumericUpDown.Value throws if the saved port lies outside the designer range of 0 to
-            // 65532.
+            // 65535.
             m_nudPort.Value = Properties.Settings.Default.numPortTcp;
 
             //
@@ -380,7 +380,7 @@ namespace VisulogWeb
                 // Pour le serveur v3
                 // Si le nom utilisateur est OK et que le password est expire
                 // Il nous faut faire une anouvelle demande avec un nouveau mdp
-                if (_shNbElt == 23)
+                if (_shNbElt == (int)Protocol.eFlagErr.ERROR_USER_PASSWORD_EXPIRED)
                 {
                     // Affichage de l'output box de changement de password
                     MessageBox.Show(ResourceGlobal.IDS_MESS_INF_PASSWORD_EXPIRED, ResourceGlobal.IDS_TITRE_MESSAG_BOX);
