@@ -64,8 +64,8 @@ namespace VisulogWeb
 			m_ChannelRight = new sRight(true, true);
 			// The rights array must exist before DefaultCtrlState runs, because EnableAuto reads
 			// it. All rights start as granted until a read reply says otherwise.
-			m_aLimitRights = new sRight[4];
-			for (int i= 0;i<4;i++)
+			m_aLimitRights = new sRight[Program.NB_LIM_PER_CHAN];
+			for (int i= 0;i<Program.NB_LIM_PER_CHAN;i++)
 			{
 				m_aLimitRights[i] = new sRight(true, true);
 			}
@@ -464,7 +464,7 @@ namespace VisulogWeb
 					// Older servers send no rights, so everything is allowed. This also clears any
 					// restriction left over from a previously read channel.
 					m_ChannelRight.bOnOffRight = true;
-					for (int i=0;i<4;i++)
+					for (int i=0;i<Program.NB_LIM_PER_CHAN;i++)
 					{
 						m_aLimitRights[i].bParamRight = true;
 						m_aLimitRights[i].bOnOffRight = true;
@@ -728,7 +728,7 @@ namespace VisulogWeb
 			// The button is enabled if any right at all is granted. For example, with no channel
 			// right but a parameter right on limit 2, it stays enabled.
 			bool bValid = m_ChannelRight.bOnOffRight;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < Program.NB_LIM_PER_CHAN; i++)
 			{
 				if (m_aLimitRights[i].bOnOffRight || m_aLimitRights[i].bParamRight) bValid = true;
 			}
