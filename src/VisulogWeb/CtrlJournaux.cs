@@ -163,9 +163,9 @@ namespace VisulogWeb
 
             if (FormSelectionJournal.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                string FormSelectionJournalNomJournalSelec = FormSelectionJournal.GetNomJournalSelec();
+                string szNomJournalSelec = FormSelectionJournal.GetNomJournalSelec();
                 // An OK with no name clears the view and leaves the navigation buttons disabled.
-                if ("" == FormSelectionJournalNomJournalSelec)
+                if ("" == szNomJournalSelec)
                 {
                     EnableBtNavigation(false);
 
@@ -178,7 +178,7 @@ namespace VisulogWeb
 
                 // The count reply for this id later loads the last page.
                 m_iIdJournal = FormSelectionJournal.GetIdJournalSelec();
-                m_lbJournalNom.Text = FormSelectionJournalNomJournalSelec;
+                m_lbJournalNom.Text = szNomJournalSelec;
 
                 /* On envoie une commande pour demander le nombre d'enregistrement */
                 Protocol.PackMsgJounauxNbEnreg(out aMsgSend, m_iIdJournal);

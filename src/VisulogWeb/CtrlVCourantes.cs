@@ -69,7 +69,7 @@ namespace VisulogWeb
 	        for( int n=0;n<=7;n++ )
 	        {	
                 Stream myStream = myAssembly.GetManifestResourceStream(ImagesEtat.m_aEtatToBitmapName[n]) ;
-    		    m_aImgList[n] = (Image)Image.FromStream(myStream) ;
+    		    m_aImgList[n] = Image.FromStream(myStream) ;
             }
             // Init des Delegate
 		    m_evtVxValCourantes = new CmdDelegateHandler( TraitementCmdVxValCourantes ) ;
@@ -484,7 +484,7 @@ namespace VisulogWeb
                 uneCell = (DataGridViewImageCell)m_dgvValCour[(int)eCol.ETAT, i];
                 uneCell.Value = m_aImgList[7] ;                
                 m_dgvValCour.Rows[i].Tag = m_ListVoiesSelec[i].Id;
-                m_dgvValCour[(int)eCol.ETAT, i].Tag = (int)0 ;   // On utilise le tag de toutes les cellules etat pour enregistrer l'etat de la voie.
+                m_dgvValCour[(int)eCol.ETAT, i].Tag = 0 ;   // On utilise le tag de toutes les cellules etat pour enregistrer l'etat de la voie.
             }            
         }
         
@@ -506,7 +506,7 @@ namespace VisulogWeb
             int n = 0;
             foreach (voieElem unElem in m_ListVoiesSelec)
             {
-                aTabIds[n++] = (int)unElem.Id;
+                aTabIds[n++] = unElem.Id;
             }
             Protocol.PackMsgValCourantes(out aReqMsg, aTabIds);
 
