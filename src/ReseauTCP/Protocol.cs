@@ -668,7 +668,7 @@ namespace ReseauTCP
         /// Payload is 21 bytes: file id (4), channel id (4), date as a big-endian double (8), one
         /// mode letter and the point count (4).
         /// </summary>
-        public static void PackMsgFichierResVxPlot(out byte[] _byBufferToSend, int _iIdFichier, int _iIdVx, double _dbDate, int _nPts, int _iNPtsSuivants) 
+        public static void PackMsgFichierResVxPlot(out byte[] _byBufferToSend, int _iIdFichier, int _iIdVx, double _dbDate, int _nPts, int _iMode) 
         {
             _iIdFichier = IPAddress.HostToNetworkOrder(_iIdFichier);
             _iIdVx = IPAddress.HostToNetworkOrder(_iIdVx);
@@ -705,7 +705,7 @@ namespace ReseauTCP
             // The mode letter is 'P' for 0, 'S' for 1 and 'F' for 2. For any other value no byte
             // is written here, so the point count starts one byte earlier and the last byte of the
             // buffer stays 0.
-            switch (_iNPtsSuivants)
+            switch (_iMode)
 		    {
 
             case 0:
